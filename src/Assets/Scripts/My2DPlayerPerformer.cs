@@ -34,8 +34,8 @@ public class My2DPlayerPerformer : MonoBehaviour
 	
 	void MovePlayerAlive(Vector3 directionVector)
 	{
-
-
+		transform.Translate(directionVector);
+		if (!CheckValidPosition()) transform.Translate(directionVector * -1.0f);
 	}
 	
 	void MovePlayerDying()
