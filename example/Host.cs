@@ -74,10 +74,10 @@ public class Host {
 		foreach (GameObject o in Engine.Objects) {
 			Vector3 p = o.transform.position;
 			string line = o.name + " " + Text(p.x) + " " + Text(p.y) + " " + Text(p.z);
-			if (o.GetComponent<Light>() != null) line += " intensity " + Text(o.GetComponent<Light>().intensity);
-			if (o.GetComponent<Renderer>() != null && o.GetComponent<Renderer>().material.mainTexture != null) {
-				line += " texture " + o.GetComponent<Renderer>().material.mainTexture.name;
-			}
+			Light light = o.GetComponent<Light>();
+			Renderer renderer = o.GetComponent<Renderer>();
+			if (light != null) line += " intensity " + Text(light.intensity);
+			if (renderer != null && renderer.material.mainTexture != null) line += " texture " + renderer.material.mainTexture.name;
 			output.WriteLine(line);
 		}
 		Color ambient = RenderSettings.ambientLight;
