@@ -12,8 +12,6 @@ public class FlyingPerformer : MonoBehaviour {
 		
 	private float 						NextShootTime;
 
-	private Vector3						TempDirection;
-	
 	private int							ActDamage;
 	
 	public  Transform		 			FireballBullet;
@@ -49,8 +47,7 @@ public class FlyingPerformer : MonoBehaviour {
 	}
 	
 	private void MovePlayerAlive(Vector3 directionVector) {
-		TempDirection 	= directionVector;
-		transform.Translate(TempDirection);
+		transform.Translate(directionVector);
 	}
 	
 	private void MovePlayerDying() {
