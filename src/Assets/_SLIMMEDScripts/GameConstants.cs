@@ -31,7 +31,7 @@ public class GameConstants : MonoBehaviour {
 		MaxScreenZ		= 20.0f;
 		MinScreenZ		= -13.0f;
 		
-		MaxPlayerX 		= (float)(Screen.width)/(float)(Screen.height)*(10.0f);
+		MaxPlayerX 		= (float)Screen.width/Screen.height*10.0f;
 		if (MaxPlayerX < 17.0f) {
 			MaxPlayerX = MaxPlayerX + 1.0f;	
 		}
