@@ -1,4 +1,4 @@
-// One test a job, through the scenes and the input as the start (example/) builds and plays them.
+// The game as played through the start (example/): its scenes, built and fed typed input.
 using System;
 using System.IO;
 using System.Linq;
